@@ -54,7 +54,7 @@ public class LevelManager : MonoBehaviour {
 		TotalEnemiesbar.SetActive (false);
 			timee.SetActive (false);
 		timer.gameObject.SetActive(false);
-		} else if (GC.selectedMode == GC.GameMode.Levels) {
+		} else if (GC.selectedMode == GC.GameMode.Classic) {
 		TotalEnemiesbar.SetActive (true);
 			timee.SetActive (false);
 			timer.gameObject.SetActive(false);
@@ -114,10 +114,10 @@ void Update(){
 
 	/// <summary>
 	/// Timed and Survival override the level's wave count with a large number so spawnWave keeps
-	/// going; Levels keeps totalWaves from the prefab.
+	/// going; Classic keeps totalWaves from the prefab.
 	/// </summary>
 	public void startLevel(){
-		if (GC.selectedMode == GC.GameMode.Levels) {
+		if (GC.selectedMode == GC.GameMode.Classic) {
 			spawnWave ();
 		} else if (GC.selectedMode == GC.GameMode.Timed) {
 			levelWaves = 999;

@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Keeps one weapon from weaponList active. index follows StoreRecord.selectedGun and chooses the
-/// entry that setWeapon starts.
+/// Keeps one weapon from weaponList active. index follows StoreRecord.selectedGun (guns 1 to 5, so
+/// index is selectedGun - 1) and chooses the entry that setWeapon starts.
 /// </summary>
 public class WeaponController : MonoBehaviour {
 
@@ -15,6 +15,7 @@ public class WeaponController : MonoBehaviour {
 
     void Start ()
     {
+        index = StoreRecord.selectedGun - 1;
         setWeapon();
     }
 	
@@ -39,7 +40,6 @@ public class WeaponController : MonoBehaviour {
 
     void setWeapon ()
     {
-        // On Start index is still 0, so the first list entry is used.
         currentWeapon = weaponList[index];
         currentWeapon.initiateWeapon();
         hud.enableZoom(currentWeapon.hasZoom, currentWeapon.maxZoomFov);
@@ -65,7 +65,7 @@ public class WeaponController : MonoBehaviour {
     public void SwitchGun()
     {
         Debug.Log("switchgunfunction");
-        index = StoreRecord.selectedGun;
+        index = StoreRecord.selectedGun - 1;
         Debug.Log("index" + index);
 
         // Steps to the next bought gun in the order 1 to 4, and wraps to 0 when no later one is
@@ -155,15 +155,15 @@ public class WeaponController : MonoBehaviour {
     // Enable Disable Meth.
     public void SwitchGun(int indx)
     {
-        // indx must be a valid weaponList position. Every weapon is disabled first so only one
-        // stays active.
+        // indx must be a valid weaponList position; the prefs store it as gun number indx + 1. Every
+        // weapon is disabled first so only one stays active.
         for (int i = 0; i < weaponList.Count; i++)
         {
             weaponList[i].gameObject.SetActive(false);
         }
 
-        StoreRecord.selectedGun = indx;
-        StoreRecord.EquipedGun = indx;
+        StoreRecord.selectedGun = indx + 1;
+        StoreRecord.EquipedGun = indx + 1;
         
         weaponList[indx].gameObject.SetActive(true);
 
