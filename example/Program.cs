@@ -21,6 +21,7 @@ public static class Program
 	{
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Scenes.Register();
+		Engine.Reset();
 		Engine.LoadScene(0);
 		Engine.Frame();
 	}
@@ -40,7 +41,7 @@ public static class Program
 					for (int i = (int)Math.Round(float.Parse(words[1]) / Engine.FrameStep); i > 0 && !Engine.quit; i--) Engine.Frame();
 					return !Engine.quit;
 				case "key": Engine.keys.Add(Enum.Parse<KeyCode>(words[1])); break;
-				case "axis": Engine.axes[words[1]] = float.Parse(words[2]); break;
+				case "axis": Engine.axes[string.Join(" ", words[1..^1])] = float.Parse(words[^1]); break;
 				default: if (!Click(words[0], words.Skip(1).ToArray())) return true; break;
 			}
 		}

@@ -39,6 +39,19 @@ namespace UnityEngine
 			if (resourcePath != null) Resources.prefabs[resourcePath] = root;
 		}
 
+		// Starts afresh: every object goes, kept ones too, with the running coroutines and invokes.
+		public static void Reset()
+		{
+			foreach (GameObject go in objects.ToArray())
+				if (go.transform.parent == null) DestroyNow(go);
+			coroutines.Clear();
+			invokes.Clear();
+			toDestroy.Clear();
+			pendingScene = -1;
+			quit = false;
+			Time.timeScale = 1;
+		}
+
 		// Destroys every object not kept by DontDestroyOnLoad, builds the scene, then wakes it.
 		public static void LoadScene(int index)
 		{
