@@ -190,7 +190,7 @@ public static class Scenes
 		LevelOverScript over = Panel<LevelOverScript>("LevelOver", canvas);
 
 		LevelManager level = Add<LevelManager>("LevelManager", null);
-		level.TotalEnemiesbar = Obj("TotalEnemiesBar", hud.gameObject);
+		level.TotalEnemiesbar = Obj("TotalEnemiesBar", hud.gameObject, false);
 		level.TotalEnemies = Label("TotalEnemies", level.TotalEnemiesbar.transform);
 		level.KillCount = Label("KillCount", level.TotalEnemiesbar.transform);
 		level.timer = Label("Timer", hud);

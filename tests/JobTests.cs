@@ -301,16 +301,17 @@ public class JobTests : GameTest
 	[Fact]
 	public void PauseStopsTimeUntilResume()
 	{
-		Do("MainMenu.OnNextClicked", "Mode.OnTimeClicked", "wait 4");
+		Do("MainMenu.OnNextClicked", "Mode.OnTimeClicked", "wait 4", "Player.OnFireDown", "Player.OnFireUp", "wait 0.3", "Player.OnReloadClicked");
 		Assert.Contains("[unity ad] video", Run("HUD.OnPauseClicked"));
 		Assert.True(Active("PausePanel"));
 		string timer = Text("Timer");
 		Vector3 enemy = Enemies[0].transform.position;
-		Do("wait 1");
-		Assert.Equal((timer, enemy), (Text("Timer"), Enemies[0].transform.position));
-		Do("PausePanel.OnResumeClicked", "wait 0.5");
+		Do("wait 1.5");
+		Assert.Equal((timer, enemy, "11/12"), (Text("Timer"), Enemies[0].transform.position, Text("Bullets")));
+		Do("PausePanel.OnResumeClicked", "wait 1.2");
 		Assert.False(Active("PausePanel"));
 		Assert.NotEqual(timer, Text("Timer"));
+		Assert.Equal("12/12", Text("Bullets"));
 		Assert.Contains("[interstitial ad]", Run("PausePanel.OnRetryClicked", "wait 0.1"));
 		Assert.Matches(@"^00 : 59 : \d\d$", Text("Timer"));
 		Do("PausePanel.OnMenuClicked");
