@@ -49,11 +49,17 @@ public abstract class GameTest
 		Do("MainMenu.OnNextClicked", "Mode.OnClassicClicked", "ClassicMode.button " + level, "ClassicMode.playNow", "wait 2.1");
 	}
 
+	// Runs frames until the condition holds, for 20 seconds at the most.
+	protected static void WaitUntil(Func<bool> condition)
+	{
+		for (int i = 0; i < 1000 && !condition(); i++) Do("wait 0.02");
+	}
+
 	// Holds fire until that many enemies are dead.
 	protected static void FireUntil(int kills)
 	{
 		Do("Player.OnFireDown");
-		for (int i = 0; i < 200 && EnemyScript.enemydie < kills; i++) Do("wait 0.1");
+		WaitUntil(() => EnemyScript.enemydie >= kills);
 		Do("Player.OnFireUp");
 	}
 }

@@ -262,7 +262,7 @@ public class JobTests : GameTest
 		Assert.True(Active("Blood(Clone)"));
 		Assert.Contains("[sound] headshot", Run("Player.OnBeginDrag 0,0", "Player.OnDrag 0,19", "Player.OnEndDrag 0,19", "Player.OnFireDown", "Player.OnFireUp"));
 		Do("Player.OnFireDown");
-		for (int i = 0; i < 200 && Text("Bullets") != "0/12"; i++) Do("wait 0.02");
+		WaitUntil(() => Text("Bullets") == "0/12");
 		Do("Player.OnFireUp");
 		HashSet<bool> prompt = new HashSet<bool>();
 		for (int i = 0; i < 30; i++, Do("wait 0.02")) prompt.Add(Get<Text>("Reload").enabled);
