@@ -80,9 +80,9 @@ public static class Program
 				method.Invoke(c, method.GetParameters().Select((p, i) => Parse(args[i], p.ParameterType)).ToArray());
 				return true;
 			}
+			if (args.Length != 1) continue;
 			PropertyInfo property = type.GetProperty(member);
 			FieldInfo field = type.GetField(member);
-			if (args.Length != 1) continue;
 			if (property != null && property.CanWrite) property.SetValue(c, Parse(args[0], property.PropertyType));
 			else if (field != null) field.SetValue(c, Parse(args[0], field.FieldType));
 			else continue;
