@@ -127,6 +127,7 @@ public static class Program
 			case Image i: return "alpha " + i.color.a.ToString("0.00");
 			case SpriteRenderer r: return "sprite " + (r.sprite == null ? "none" : r.sprite.name);
 			case AudioSource a: return "clip " + (a.clip == null ? "none" : a.clip.name) + ", volume " + a.volume + (a.isPlaying ? ", playing" : "");
+			case EnemyScript e: return "at " + e.transform.position + ", health " + e.health;
 			case Camera cam: return "field of view " + cam.fieldOfView + ", rotation " + cam.transform.eulerAngles;
 			default: return null;
 		}

@@ -39,6 +39,8 @@ public class LevelManager : MonoBehaviour {
 		// The kill counter is static, so it has to be cleared here or kills carry over from the
 		// previous scene.
 		EnemyScript.enemydie = 0;
+		// The old scene's last Update can stop time again after Retry, so play starts it here.
+		Time.timeScale = 1;
 
 		time = 0;
 		loadLevel ();

@@ -31,7 +31,6 @@ public class LevelOverScript : MonoBehaviour {
 		GameObject.Find("SoundManager").GetComponent<SoundManager>().OnButtonClick();
 		GameObject.Find("GPA").GetComponent<GoogleMobileAdsImplement>().ShowInterstitial();
 		EnemyScript.enemydie= 0;
-		// timeScale is set back to 1 before loading, otherwise the next scene would start frozen.
 		Time.timeScale = 1;
 		Methods.loadScene(1);
 	}

@@ -222,6 +222,8 @@ public class JobTests : GameTest
 		Do("wait 59");
 		Assert.True(Active("LevelOver"));
 		Assert.Equal(0f, Time.timeScale);
+		Do("LevelOver.OnRetryClicked", "wait 2.5");
+		Assert.StartsWith("00 : 57 : ", Text("Timer"));
 	}
 
 	[Fact]
