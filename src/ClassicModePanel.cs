@@ -46,6 +46,7 @@ public class ClassicModePanel : MonoBehaviour
 		reward.text = string.Empty;
 		enemiesperwave.text = string.Empty;
 		totalenemies.text = string.Empty;
+		Playnow.SetActive (false);
 	}
 
 	void Update()

@@ -4,7 +4,7 @@ public class LevelCompleteScript : MonoBehaviour {
 
 	public System.Action OnNext;
 
-	void Start ()
+	void playSoundAndAd ()
 	{
 		GameObject.Find("SoundManager").GetComponent<SoundManager>().LevelComplete();
 		GameObject.Find("GPA").GetComponent<UnityAdsImplement>().showAd();
@@ -12,10 +12,12 @@ public class LevelCompleteScript : MonoBehaviour {
 
 	/// <summary>
 	/// Unlocks the next level only when the finished level is the highest one opened, so replaying
-	/// an older level unlocks nothing.
+	/// an older level unlocks nothing. The sound and the ad come with every completion, not only the
+	/// first one in the scene.
 	/// </summary>
 	void OnEnable()
 	{
+		playSoundAndAd();
 		if(PreferenceManager.SelectedLevel == PreferenceManager.totalLevels)
 			Debug.Log("Congratulations!! all missions and their levels are completed !!"); 
 		else if(PreferenceManager.SelectedLevel <  PreferenceManager.totalLevels &&

@@ -27,12 +27,15 @@ public class MenuScript : MonoBehaviour {
 	/// </summary>
 	void Update()
 	{
-	 	// Holding the D key deletes all saved PlayerPrefs, including cash and unlocked levels.
+	 	// In the editor only, holding the D key deletes all saved PlayerPrefs, including cash and
+	 	// unlocked levels.
+#if UNITY_EDITOR
 	 	if(Input.GetKey(KeyCode.D))
 		{
 			PlayerPrefs.DeleteAll();
 			Debug.Log("deleted");
 		}
+#endif
 		updateXpAndCash();
 	}
 

@@ -201,8 +201,8 @@ public class PlayerControlScript : MonoBehaviour {
 
 			// The touch delta is scaled by deltaTime; for example a delta of 2 with sensitivity 15
 			// at 0.02 s per frame adds 0.6 degrees.
-			rotationY  += direction.y * (touchSensitivityX * Time.deltaTime);
-			rotationX += direction.x * (touchSensitivityY * Time.deltaTime);
+			rotationY  += direction.y * (touchSensitivityY * Time.deltaTime);
+			rotationX += direction.x * (touchSensitivityX * Time.deltaTime);
 			lastDirection = direction;
 		}
 

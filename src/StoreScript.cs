@@ -16,12 +16,14 @@ public class StoreScript : MonoBehaviour {
 
 	void Update()
 	{
-		// Holding D wipes all PlayerPrefs here too.
+		// In the editor only, holding D wipes all PlayerPrefs here too.
+#if UNITY_EDITOR
 		if(Input.GetKey(KeyCode.D))
 		{
 			PlayerPrefs.DeleteAll();
 			Debug.Log("deleted");
 		}
+#endif
 	}
 	public void open()
 	{

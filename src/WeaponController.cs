@@ -31,11 +31,14 @@ public class WeaponController : MonoBehaviour {
             setWeapon();
         }
 
+        // Holding D wipes all PlayerPrefs, in the editor only.
+#if UNITY_EDITOR
         if (Input.GetKey(KeyCode.D))
         {
             PlayerPrefs.DeleteAll();
             Debug.Log("deleted");
         }
+#endif
     }
 
     void setWeapon ()

@@ -97,9 +97,10 @@ public class WeaponScript : MonoBehaviour {
                     fireLogic();
                     yield return StartCoroutine(Methods.timerRoutine(fireRate));
 
+                    // A reload asked for during the wait is kept.
                     if (currentBullets == 0)
                         weaponState = GC.WeaponState.Reload;
-                    else
+                    else if (weaponState != GC.WeaponState.Reload)
                         checkIdleState();
                     break;
                 case GC.WeaponState.Reload:

@@ -101,20 +101,13 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void KeyDWipesSavedDataInMenuStoreAndPlay()
+	public void KeyDKeepsSavedDataInMenuStoreAndPlay()
 	{
 		PreferenceManager.PlayerCash = 300;
-		Assert.Contains("deleted", Run("key D"));
-		Assert.Equal("0", Text("MenuCash"));
-		PreferenceManager.PlayerCash = 300;
-		Do("MainMenu.OnStoreClicked");
-		Assert.Contains("deleted", Run("key D"));
-		Assert.Equal(0, PreferenceManager.PlayerCash);
-		Do("Store.close");
+		Do("key D", "MainMenu.OnStoreClicked", "key D", "Store.close");
 		Play(1);
-		PreferenceManager.PlayerCash = 300;
-		Assert.Contains("deleted", Run("key D"));
-		Assert.Equal(0, PreferenceManager.PlayerCash);
+		Do("key D");
+		Assert.Equal(300, PreferenceManager.PlayerCash);
 	}
 
 	[Fact]
@@ -263,6 +256,8 @@ public class JobTests : GameTest
 		Assert.Contains("[sound] enemy dies", body);
 		Assert.True(Active("Blood(Clone)"));
 		Assert.Contains("[sound] headshot", Run("Player.OnBeginDrag 0,0", "Player.OnDrag 0,19", "Player.OnEndDrag 0,19", "Player.OnFireDown", "Player.OnFireUp"));
+		Do("Player.OnReloadClicked", "wait 1.3");
+		Assert.Equal("12/12", Text("Bullets"));
 		Do("Player.OnFireDown");
 		WaitUntil(() => Text("Bullets") == "0/12");
 		Do("Player.OnFireUp");
